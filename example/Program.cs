@@ -54,6 +54,7 @@ public static class Program
             var kare = player.AddComponent<karesc>();
             kare.speed = 300;
             kare.jumpForce = 400;
+            kare.levelupsound = Make("levelupsound").AddComponent<AudioSource>();
             kare.levelupscreen = Make("levelupscreen", false);
             kare.deathscreen = Make("deathscreen", false);
             kare.startscreen = Make("startscreen");

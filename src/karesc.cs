@@ -13,7 +13,7 @@ public class karesc : MonoBehaviour
     bool sagabak = true;
     public bool isPaused;
     AudioSource jumpsound;
-    AudioSource levelupsound;
+    public AudioSource levelupsound;
  
     public bool isDead;
   

@@ -32,6 +32,7 @@ public class JobTests
         { "click level2;key Space;key Space", "velocity (0, 8)*playing: player" },
         { "click level2;key Space;key Space;hit zemin;key Space", "velocity (0, 16)" },
         { "click level2;hit deathzone", "time 0 shown: deathscreen*isDead True" },
+        { "click level2;hit leveldone", "time 0 shown: levelupscreen*playing: levelupsound" },
         { "click level1;axis 1;frames 2", "time 0 shown: startscreen | player (0, 0" },
         { "click level1;click oyunabaslabutton;axis 1;frames 1", "time 1 shown:  | player (0.12" },
         { "click level2;click pausebutton", "time 0 shown: startscreen pausescreen" },
@@ -64,5 +65,14 @@ public class JobTests
     {
         Play("click quitbutton");
         Assert.True(Application.quit);
+    }
+
+    [Fact]
+    public void FinishingTheGameLoadsTheEndingAndPlaysTheLevelUpSound()
+    {
+        Play("click level3");
+        var sound = Program.Find<karesc>().levelupsound;
+        Assert.Contains("scene 4 time 0", Play("hit gamedone"));
+        Assert.True(sound.isPlaying);
     }
 }
