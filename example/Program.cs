@@ -39,8 +39,8 @@ public static class Program
             menu.levelscreen = Make("levelscreen", false);
             menu.ayarscreen = Make("ayarscreen", false);
             menu.ayarscreen.AddComponent<ayarlarsc>();
-            menu.ayarscreen.AddComponent<sessc>();
-            Make("music").AddComponent<AudioSource>().Play();
+            menu.ayarscreen.AddComponent<sessc>().muzik = Make("music").AddComponent<AudioSource>();
+            Find<AudioSource>().Play();
         }
         else if (index == 4)
         {

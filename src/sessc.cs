@@ -4,17 +4,17 @@ public class sessc : MonoBehaviour
 {
 
     /// <summary>
-    /// muzik is never assigned in this class.
+    /// muzik is the music source that the scene hands in.
     /// </summary>
-    AudioSource muzik;
+    public AudioSource muzik;
 
-    void sesac()
+    public void sesac()
 
     {
         muzik.mute = false;
     }
 
-    void seskapa()
+    public void seskapa()
     {
         muzik.mute = true;
     }

@@ -26,6 +26,8 @@ public class JobTests
         { "click level1", "scene 1 time 0" },
         { "click level2", "scene 2 time 1" },
         { "click level3", "scene 3 time 1" },
+        { "click ayarbutton;click seskapa", "muted: music | playing: music" },
+        { "click ayarbutton;click seskapa;click sesac", "muted:  | playing: music" },
         { "click ayarbutton;click GeriButton", "scene 0 time 1 shown:  |" },
         { "click level2;axis -1;frames 2", "(-0.24, 0, 0) velocity (-6, 0) scale -1" },
         { "click level2;axis -1;frames 2;axis 1;frames 1", "velocity (6, 0) scale 1 " },
